@@ -73,6 +73,14 @@ namespace Todolist.Tests
                 AsyncContext.Run(() => this._vm.ComboSelectionChangedCommand.Execute(null));
                 Assert.Equal(titles, this.Titles());
             }
+
+            // Two reloads at once: each task is still listed once.
+            AsyncContext.Run(() =>
+            {
+                this._vm.ComboSelectionChangedCommand.Execute(null);
+                this._vm.ComboSelectionChangedCommand.Execute(null);
+            });
+            Assert.Equal(new[] { "Seed2" }, this.Titles());
         }
 
         [Fact]

@@ -139,8 +139,8 @@ namespace Todolist.ViewModels
         #endregion
         IList<TodoModel> _allTodos;
         /// <summary>
-        /// Async void, so callers cannot await it. The list stays empty from the Clear until the
-        /// query returns.
+        /// Async void, so callers cannot await it. The list is cleared only once the query has
+        /// returned, so reloads that overlap do not list a task twice.
         /// </summary>
         private async void RefreshListAsync()
         {
@@ -148,10 +148,10 @@ namespace Todolist.ViewModels
             {
                 if (Todos != null)
                 {
-                    Todos.Clear();
                     // An empty filter Code matches every status. Otherwise only tasks whose Status
                     // equals the Code are kept, newest Created first.
                     var list = await DBHelper.Instance.TodoTable.Where(kkk => kkk.Status == SelectedView.Code || SelectedView.Code == string.Empty).OrderByDescending(kkk => kkk.Created).ToListAsync();
+                    Todos.Clear();
                     foreach (var item in list)
                     {
                         Todos.Add(item);
