@@ -140,9 +140,10 @@ namespace Todolist.ViewModels
         IList<TodoModel> _allTodos;
         /// <summary>
         /// Async void, so callers cannot await it. The list is cleared only once the query has
-        /// returned, so reloads that overlap do not list a task twice.
+        /// returned, so reloads that overlap do not list a task twice. With selectFirst, the first
+        /// task loaded becomes CurrentTodo.
         /// </summary>
-        private async void RefreshListAsync()
+        private async void RefreshListAsync(bool selectFirst = false)
         {
             if (SelectedView != null)
             {
@@ -155,6 +156,10 @@ namespace Todolist.ViewModels
                     foreach (var item in list)
                     {
                         Todos.Add(item);
+                    }
+                    if (selectFirst)
+                    {
+                        CurrentTodo = Todos.FirstOrDefault();
                     }
                 }
             }
@@ -194,11 +199,11 @@ namespace Todolist.ViewModels
             }
             else
             {
-                RefreshListAsync();
+                RefreshListAsync(true);
             }
 
-            // At run time the reload is usually still waiting on the query here, so the list is
-            // often empty and CurrentTodo is then null.
+            // At run time the reload is usually still waiting on the query here, so it selects the
+            // first task itself once the list is loaded.
             CurrentTodo = Todos.FirstOrDefault();
         }
 
