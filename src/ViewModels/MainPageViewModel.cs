@@ -41,11 +41,11 @@ namespace Todolist.ViewModels
                 {
                     // The next Id is one above the highest Id in the loaded list, or 1 when the
                     // list is empty; for example, Ids 3 and 7 give 8.
-                    var item = Todos.Any() ? Todos.Max(p => p.Id) : 0;
-                    item++;
+                    var nextId = Todos.Any() ? Todos.Max(p => p.Id) : 0;
+                    nextId++;
                     var todo = new TodoModel
                     {
-                        Id = item,
+                        Id = nextId,
                         Title = "new items",
                         Created = DateTime.Now,
                         Status = "0",
@@ -151,7 +151,7 @@ namespace Todolist.ViewModels
                 {
                     // An empty filter Code matches every status. Otherwise only tasks whose Status
                     // equals the Code are kept, newest Created first.
-                    var list = await DBHelper.Instance.TodoTable.Where(kkk => kkk.Status == SelectedView.Code || SelectedView.Code == string.Empty).OrderByDescending(kkk => kkk.Created).ToListAsync();
+                    var list = await DBHelper.Instance.TodoTable.Where(todo => todo.Status == SelectedView.Code || SelectedView.Code == string.Empty).OrderByDescending(todo => todo.Created).ToListAsync();
                     Todos.Clear();
                     foreach (var item in list)
                     {
