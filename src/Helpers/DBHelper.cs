@@ -57,9 +57,7 @@ namespace Todolist.Helpers
             
            // InsertAsync returns the number of rows added; zero means nothing was written and the
            // user is told.
-           int temp = await _conn.InsertAsync(addItem);
-
-            if (temp == 0)
+            if (await _conn.InsertAsync(addItem) == 0)
             {
                 Commons.StaticFunctions.MsgBox("추가 실패");
             }
@@ -81,9 +79,7 @@ namespace Todolist.Helpers
         {
             
             // Rows are matched by primary key, so an item never inserted deletes zero rows.
-            int temp = await _conn.DeleteAsync(removeItem);
-
-            if (temp == 0)
+            if (await _conn.DeleteAsync(removeItem) == 0)
             {
                 Commons.StaticFunctions.MsgBox("삭제 실패");
             }
@@ -91,9 +87,7 @@ namespace Todolist.Helpers
 
         public async Task UpdateTodoAsync(TodoModel updateItem)
         {            
-            int temp = await _conn.UpdateAsync(updateItem);
-
-            if (temp == 0)
+            if (await _conn.UpdateAsync(updateItem) == 0)
             {
                 Commons.StaticFunctions.MsgBox("갱신 실패");
             }
